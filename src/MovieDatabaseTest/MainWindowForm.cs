@@ -645,10 +645,7 @@ This software scan all folder and files inside all drives 'Movies' folder and sh
 				fi = new FileInfo( folderPath + movieName + ".SRT" );
 				if( fi.Exists )
 				{
-					// The source path always uses the lowercase ".srt" name, because this branch
-					// runs only when the ".SRT" file exists; on a case-insensitive file system
-					// both names resolve to the same file.
-					File.Move( folderPath + movieName + ".srt" , folderPath + newMovieName + ".SRT" );
+					File.Move( folderPath + movieName + ".SRT" , folderPath + newMovieName + ".SRT" );
 				}
 			}
 		}
