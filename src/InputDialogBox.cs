@@ -10,29 +10,35 @@ public class InputDialogBox
 {
     public static string Show(string text)
     {
-        SimpleInputDialog f = new SimpleInputDialog(text);
-        // Starts the dialog with an empty entry.
-        f.inputMessage = "";
-        f.ShowDialog();
+        using (SimpleInputDialog f = new SimpleInputDialog(text))
+        {
+            // Starts the dialog with an empty entry.
+            f.inputMessage = "";
+            f.ShowDialog();
 
-        return f.inputMessage;
+            return f.inputMessage;
+        }
     }
     public static string Show(string text, string inputText)
     {
-        SimpleInputDialog f = new SimpleInputDialog(text);
-        // The given text is shown as the initial entry.
-        f.inputMessage = inputText;
-        f.ShowDialog();
-        return f.inputMessage;
+        using (SimpleInputDialog f = new SimpleInputDialog(text))
+        {
+            // The given text is shown as the initial entry.
+            f.inputMessage = inputText;
+            f.ShowDialog();
+            return f.inputMessage;
+        }
     }
     public static string Show(string text, string inputText, string caption)
     {
-        SimpleInputDialog f = new SimpleInputDialog(text);
+        using (SimpleInputDialog f = new SimpleInputDialog(text))
+        {
 
-        // Caption overrides the dialog's title bar text.
-        f.Text = caption;
-        f.inputMessage = inputText;
-        f.ShowDialog();
-        return f.inputMessage;
+            // Caption overrides the dialog's title bar text.
+            f.Text = caption;
+            f.inputMessage = inputText;
+            f.ShowDialog();
+            return f.inputMessage;
+        }
     }
 }

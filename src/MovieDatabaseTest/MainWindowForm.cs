@@ -622,31 +622,38 @@ This software scan all folder and files inside all drives 'Movies' folder and sh
 			path += newFileName;
 
 			// Rename Movie
-			File.Move( movieFullPath, path );
-			// The node is updated in place. Because it is the same object as the one in the master
-			// list, both stay in step with each other.
-			treeViewListOfFiles.SelectedNode.Name = path;
-			treeViewListOfFiles.SelectedNode.Text = newMovieName;
-			labelShowFilePath.Text = path;
-
-			// The node's index in the master list tells which entry in the parallel name list gets
-			// the new name, so searches and export use it.
-			int movieIndex = arrayListOfMovies.IndexOf( treeViewListOfFiles.SelectedNode );
-			if( movieIndex >= 0 ) arrayListMovieNameList[movieIndex] = newMovieName;
-
-			// Only a subtitle with exactly the movie's base name is renamed along with the movie.
-			FileInfo fi = new FileInfo( folderPath + movieName + ".srt" );
-			if( fi.Exists )
+			try
 			{
-				File.Move( folderPath + movieName + ".srt" , folderPath + newMovieName + ".srt" );
-			}
-			else
-			{
-				fi = new FileInfo( folderPath + movieName + ".SRT" );
+				File.Move( movieFullPath, path );
+				// The node is updated in place. Because it is the same object as the one in the master
+				// list, both stay in step with each other.
+				treeViewListOfFiles.SelectedNode.Name = path;
+				treeViewListOfFiles.SelectedNode.Text = newMovieName;
+				labelShowFilePath.Text = path;
+
+				// The node's index in the master list tells which entry in the parallel name list gets
+				// the new name, so searches and export use it.
+				int movieIndex = arrayListOfMovies.IndexOf( treeViewListOfFiles.SelectedNode );
+				if( movieIndex >= 0 ) arrayListMovieNameList[movieIndex] = newMovieName;
+
+				// Only a subtitle with exactly the movie's base name is renamed along with the movie.
+				FileInfo fi = new FileInfo( folderPath + movieName + ".srt" );
 				if( fi.Exists )
 				{
-					File.Move( folderPath + movieName + ".SRT" , folderPath + newMovieName + ".SRT" );
+					File.Move( folderPath + movieName + ".srt" , folderPath + newMovieName + ".srt" );
 				}
+				else
+				{
+					fi = new FileInfo( folderPath + movieName + ".SRT" );
+					if( fi.Exists )
+					{
+						File.Move( folderPath + movieName + ".SRT" , folderPath + newMovieName + ".SRT" );
+					}
+				}
+			}
+			catch (System.Exception ee)
+			{
+				MessageBox.Show(null, "Error while trying to rename :\r\n" + ee.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 		
@@ -724,11 +731,16 @@ This software scan all folder and files inside all drives 'Movies' folder and sh
 	            {
 					FileStream FileStream1 = (System.IO.FileStream)SaveFileDialog1.OpenFile();
 		            TextWriter tw = new StreamWriter(FileStream1);
-					for( int i = 0; i < tempNameList.Length; i++ )
-						tw.WriteLine((i+1).ToString() + ") " + tempNameList[i]);
-
-	                tw.Close();
-		            FileStream1.Close();
+					try
+					{
+						for( int i = 0; i < tempNameList.Length; i++ )
+							tw.WriteLine((i+1).ToString() + ") " + tempNameList[i]);
+					}
+					finally
+					{
+						tw.Close();
+						FileStream1.Close();
+					}
 					
 				}
 			}

@@ -25,7 +25,9 @@ namespace MovieDatabaseTest
             this.ar = ar;
             this.arName = arName;
 
-            // Filtering starts on a new thread as soon as the object is built.
+            // Filtering starts on a new thread as soon as the object is built; only the latest
+            // search fills the tree.
+            latest = this;
             t = new System.Threading.Thread(new System.Threading.ThreadStart(Run));
 
             t.Start();
@@ -33,15 +35,17 @@ namespace MovieDatabaseTest
 
         //To make sure that all never clashes
         private static Object theLock = new Object();
+        private static searchAndDisplay latest;
 
 
         private void Run()
         {
             lock (theLock)
             {
+                if (latest != this) return;
                 if (strTyped.Length > 0)
                 {
-                    treeView1.Nodes.Clear();
+                    treeView1.Invoke((MethodInvoker)delegate { treeView1.Nodes.Clear(); });
 
                     for (int i = 0; i < ar.Count; i++)
                     {
@@ -61,18 +65,18 @@ namespace MovieDatabaseTest
                             }
                         }
 
-                        if (flag == 0) treeView1.Nodes.Add(tn);
+                        if (flag == 0) treeView1.Invoke((MethodInvoker)delegate { treeView1.Nodes.Add(tn); });
 
                     }
                 }
                 else 
                 {
-                    treeView1.Nodes.Clear();
+                    treeView1.Invoke((MethodInvoker)delegate { treeView1.Nodes.Clear(); });
 
                    for (int i = 0; i < ar.Count; i++)
                     {
                         TreeNode tn = (TreeNode)ar[i];
-                        treeView1.Nodes.Add(tn);
+                        treeView1.Invoke((MethodInvoker)delegate { treeView1.Nodes.Add(tn); });
 
                     }
                 }

@@ -158,6 +158,21 @@ namespace MovieDatabaseTest.Tests
         }
 
         [Fact]
+        public void ThreadedSearchFillsTheTreeThroughTheWindowThread()
+        {
+            using (MainWindowForm form = OpenThreeMovies())
+            {
+                Control.CheckForIllegalCrossThreadCalls = true;
+                Type search = typeof(MainWindowForm).Assembly.GetType("MovieDatabaseTest.searchAndDisplay");
+                object run = Activator.CreateInstance(search, "ALIEN", Get<TreeView>(form, "treeViewListOfFiles"),
+                    Get<System.Collections.ArrayList>(form, "arrayListOfMovies"), Get<System.Collections.ArrayList>(form, "arrayListMovieNameList"));
+                System.Threading.Thread thread = (System.Threading.Thread)search.GetField("t").GetValue(run);
+                while (thread.IsAlive) Application.DoEvents();
+                Assert.Equal(new[] { "Alien (1979)" }, Shown(form));
+            }
+        }
+
+        [Fact]
         public void SelectShowsTheFileLocation()
         {
             using (MainWindowForm form = OpenThreeMovies())
@@ -248,6 +263,25 @@ namespace MovieDatabaseTest.Tests
 
                 Assert.True(File.Exists(Path.Combine(library, "e:/Movies/Alien.AVI")));
                 Assert.True(File.Exists(Path.Combine(library, "e:/Movies/Alien.SRT")));
+            }
+        }
+
+        [Fact]
+        public void RenameOntoAnotherFilesNameShowsAnErrorInsteadOfFailing()
+        {
+            AddFiles("e:/Movies/Aliens (1986).AVI", "e:/Movies/Alien (1979).SRT", "e:/Movies/Alien.SRT");
+            using (MainWindowForm form = OpenThreeMovies())
+            {
+                TreeView tree = Get<TreeView>(form, "treeViewListOfFiles");
+                Select(form, "Alien (1979)");
+                Assert.Equal(new[] { "Input", "Error!" }, Answering(() => Click(form, "renameToolStripMenuItem"), Enter("Aliens (1986)"), Ok));
+                Assert.True(File.Exists(Path.Combine(library, "e:/Movies/Alien (1979).AVI")));
+                Assert.Equal("Alien (1979)", tree.SelectedNode.Text);
+
+                // The movie's new name is free but its subtitle's is taken: the movie is renamed alone.
+                Assert.Equal(new[] { "Input", "Error!" }, Answering(() => Click(form, "renameToolStripMenuItem"), Enter("Alien"), Ok));
+                Assert.Equal(@"e:\Movies\Alien.AVI", tree.SelectedNode.Name);
+                Assert.True(File.Exists(Path.Combine(library, "e:/Movies/Alien (1979).SRT")));
             }
         }
 
