@@ -24,7 +24,7 @@ namespace MovieDatabaseTest
 		private System.Windows.Forms.ToolStripMenuItem exportMovieListToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem buildToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem elpToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem helpContentToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem aboutDeveloperToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem sendFeedbackToolStripMenuItem;
@@ -66,7 +66,7 @@ namespace MovieDatabaseTest
 			this.addANewMovieToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.actorActressListToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.movieGenresToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.elpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.helpContentToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.aboutDeveloperToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.sendFeedbackToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -159,7 +159,7 @@ namespace MovieDatabaseTest
 			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 				this.fileToolStripMenuItem,
 				this.buildToolStripMenuItem,
-				this.elpToolStripMenuItem});
+				this.helpToolStripMenuItem});
 			this.menuStrip1.Location = new System.Drawing.Point(0, 0);
 			this.menuStrip1.Name = "menuStrip1";
 			this.menuStrip1.Size = new System.Drawing.Size(884, 24);
@@ -228,15 +228,15 @@ namespace MovieDatabaseTest
 			this.movieGenresToolStripMenuItem.Text = "Movie Genres";
 			this.movieGenresToolStripMenuItem.Click += new System.EventHandler(this.underConstructionToolStripMenuItem_Click);
 			// 
-			// elpToolStripMenuItem
+			// helpToolStripMenuItem
 			// 
-			this.elpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 				this.helpContentToolStripMenuItem,
 				this.aboutDeveloperToolStripMenuItem,
 				this.sendFeedbackToolStripMenuItem});
-			this.elpToolStripMenuItem.Name = "elpToolStripMenuItem";
-			this.elpToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
-			this.elpToolStripMenuItem.Text = "Help";
+			this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
+			this.helpToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
+			this.helpToolStripMenuItem.Text = "Help";
 			// 
 			// helpContentToolStripMenuItem
 			// 
