@@ -123,7 +123,7 @@ namespace MovieDatabaseTest
 			this.textBoxSearch.Name = "textBoxSearch";
 			this.textBoxSearch.Size = new System.Drawing.Size(487, 20);
 			this.textBoxSearch.TabIndex = 0;
-			this.textBoxSearch.KeyUp += new System.Windows.Forms.KeyEventHandler(this.textBox2_KeyUp);
+			this.textBoxSearch.KeyUp += new System.Windows.Forms.KeyEventHandler(this.textBoxSearch_KeyUp);
 			// 
 			// labelShowFilePath
 			// 
@@ -525,12 +525,12 @@ This software scan all folder and files inside all drives 'Movies' folder and sh
 			this.labelNumberOfMovies.Text = "The Number of Movies are : " + treeViewListOfFiles.Nodes.Count.ToString();
 		}
 		
-		private void textBox2_KeyDown(object sender, KeyEventArgs e)
+		private void textBoxSearch_KeyDown(object sender, KeyEventArgs e)
 		{
 			this.afterClick();
 		}
 		
-		private void textBox2_KeyUp(object sender, KeyEventArgs e)
+		private void textBoxSearch_KeyUp(object sender, KeyEventArgs e)
 		{
 			this.afterClick();
 		}
