@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 
-using System.Xml.XPath;
-
 /// <summary>
 /// Static helpers that show a SimpleInputDialog modally and return its inputMessage after the
 /// dialog closes.

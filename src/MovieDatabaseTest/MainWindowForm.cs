@@ -425,7 +425,7 @@ This software scan all folder and files inside all drives 'Movies' folder and sh
 				{
 					// Opens the file with whatever program the shell associates with its
 					// extension.
-					Process myProcess = System.Diagnostics.Process.Start( labelShowFilePath.Text );
+					System.Diagnostics.Process.Start( labelShowFilePath.Text );
 				}
 				catch (System.Exception ee)
 				{
@@ -547,7 +547,7 @@ This software scan all folder and files inside all drives 'Movies' folder and sh
 				for( int i = 0; i < str.Length-1; i++ )
 					strLocation += str[i] + "\\";
 
-				Process myProcess = System.Diagnostics.Process.Start( strLocation );
+				System.Diagnostics.Process.Start( strLocation );
 			}
 			catch (System.Exception SomeException)
 			{   MessageBox.Show("Error while trying to access to open the folder :" + strLocation );  
@@ -563,7 +563,7 @@ This software scan all folder and files inside all drives 'Movies' folder and sh
 		{
 			try
 			{
-				Process myProcess = System.Diagnostics.Process.Start( "http://www.norralix.example/contact.php" );
+				System.Diagnostics.Process.Start( "http://www.norralix.example/contact.php" );
 			}
 			catch (System.Exception SomeException)
 			{ 
@@ -574,7 +574,7 @@ This software scan all folder and files inside all drives 'Movies' folder and sh
 		{
 			try
 			{
-				Process myProcess = System.Diagnostics.Process.Start( "http://www.norralix.example/" );
+				System.Diagnostics.Process.Start( "http://www.norralix.example/" );
 			}
 			catch (System.Exception SomeException)
 			{ 
@@ -673,8 +673,7 @@ This software scan all folder and files inside all drives 'Movies' folder and sh
 					return movieName;
 
 				for( int i = 0; i < newMovieName.Length; i++ )
-				{	bool b = checkWhetherValidLetter( newMovieName[i] );
-					if( !b )
+				{	if( !checkWhetherValidLetter( newMovieName[i] ) )
 					{
 						MessageBox.Show("Only use these charecters: A-Z  a-z  0-9  - _ ( ) [space] . , '", "Error!");
 						done = false;
